@@ -516,9 +516,9 @@ namespace Cube.Services.App.Fx.Browser
             this.HighRateLabel.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold);
             this.HighRateLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(230)))));
             this.HighRateLabel.Location = new System.Drawing.Point(15, 4);
-            this.HighRateLabel.Margin = new System.Windows.Forms.Padding(0, 4, 0, 0);
+            this.HighRateLabel.Margin = new System.Windows.Forms.Padding(0);
             this.HighRateLabel.Name = "HighRateLabel";
-            this.HighRateLabel.Size = new System.Drawing.Size(54, 15);
+            this.HighRateLabel.Size = new System.Drawing.Size(54, 19);
             this.HighRateLabel.TabIndex = 1;
             this.HighRateLabel.Text = "000.000";
             // 
@@ -539,7 +539,7 @@ namespace Cube.Services.App.Fx.Browser
             this.LowRateLabel.Location = new System.Drawing.Point(15, 19);
             this.LowRateLabel.Margin = new System.Windows.Forms.Padding(0);
             this.LowRateLabel.Name = "LowRateLabel";
-            this.LowRateLabel.Size = new System.Drawing.Size(54, 15);
+            this.LowRateLabel.Size = new System.Drawing.Size(54, 19);
             this.LowRateLabel.TabIndex = 3;
             this.LowRateLabel.Text = "000.000";
             // 
@@ -634,7 +634,7 @@ namespace Cube.Services.App.Fx.Browser
             this.RateLabel.AutoSize = true;
             this.RateLabel.Cursor = System.Windows.Forms.Cursors.Hand;
             this.RateLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.RateLabel.Font = new System.Drawing.Font("Impact", 26F);
+            this.RateLabel.Font = new System.Drawing.Font("Impact", 24F);
             this.RateLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(230)))));
             this.RateLabel.Location = new System.Drawing.Point(69, 20);
             this.RateLabel.Name = "RateLabel";
@@ -700,7 +700,7 @@ namespace Cube.Services.App.Fx.Browser
             this.UpdateTimeLabel.Name = "UpdateTimeLabel";
             this.UpdateTimeLabel.Padding = new System.Windows.Forms.Padding(0, 0, 0, 2);
             this.UpdateTimeLabel.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.UpdateTimeLabel.Size = new System.Drawing.Size(86, 16);
+            this.UpdateTimeLabel.Size = new System.Drawing.Size(86, 19);
             this.UpdateTimeLabel.TabIndex = 11;
             this.UpdateTimeLabel.Text = "16:52:24 更新";
             this.UpdateTimeLabel.TextAlign = System.Drawing.ContentAlignment.BottomRight;
