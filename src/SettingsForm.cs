@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -54,10 +55,11 @@ namespace Cube.Services.App.Fx.Browser
                 {
                     Name  = $"{name}CheckBox",
                     Text  = $"{name.Substring(0, 3)}/{name.Substring(3)}".ToUpper(),
-                    Width = 85,
+                    Size   = new Size(85, 22),
+                    Margin = new Padding(3, 0, 0, 0),
                 };
-                Bind(box, vm.Currency, name);
                 CurrencyPanel.Controls.Add(box);
+                Bind(box, vm.Currency, name);
             }
 
             ApplyButton.Click  += (s, e) => { vm.Update(); Close(); };
@@ -209,23 +211,23 @@ namespace Cube.Services.App.Fx.Browser
             // ThemeLabel
             // 
             this.ThemeLabel.AutoSize = true;
-            this.ThemeLabel.Location = new System.Drawing.Point(205, 126);
+            this.ThemeLabel.Location = new System.Drawing.Point(198, 126);
             this.ThemeLabel.Name = "ThemeLabel";
             this.ThemeLabel.TabIndex = 6;
             this.ThemeLabel.Text = "テーマ";
             // 
             // DarkRadioButton
             // 
-            this.DarkRadioButton.AutoSize = true;
-            this.DarkRadioButton.Location = new System.Drawing.Point(250, 124);
+            this.DarkRadioButton.Location = new System.Drawing.Point(240, 122);
+            this.DarkRadioButton.Size = new System.Drawing.Size(64, 24);
             this.DarkRadioButton.Name = "DarkRadioButton";
             this.DarkRadioButton.TabIndex = 7;
             this.DarkRadioButton.Text = "ダーク";
             // 
             // LightRadioButton
             // 
-            this.LightRadioButton.AutoSize = true;
-            this.LightRadioButton.Location = new System.Drawing.Point(310, 124);
+            this.LightRadioButton.Location = new System.Drawing.Point(306, 122);
+            this.LightRadioButton.Size = new System.Drawing.Size(64, 24);
             this.LightRadioButton.Name = "LightRadioButton";
             this.LightRadioButton.TabIndex = 8;
             this.LightRadioButton.Text = "ライト";
@@ -241,9 +243,9 @@ namespace Cube.Services.App.Fx.Browser
             // 
             // CurrencyPanel
             // 
-            this.CurrencyPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.CurrencyPanel.Location = new System.Drawing.Point(6, 20);
             this.CurrencyPanel.Name = "CurrencyPanel";
-            this.CurrencyPanel.Padding = new System.Windows.Forms.Padding(6, 0, 0, 0);
+            this.CurrencyPanel.Size = new System.Drawing.Size(364, 170);
             this.CurrencyPanel.TabIndex = 0;
             // 
             // ApplyButton

@@ -25,7 +25,10 @@ namespace Cube.Services.App.Fx.Browser
         /// ------------------------------------------------------------
         public static void ShowBrowserView(Uri uri)
         {
-            if (uri != null) Process.Start(uri.ToString());
+            if (uri == null) return;
+            // Mono cannot shell-execute an address on Linux; xdg-open hands it to the browser.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", uri.ToString());
+            else Process.Start(uri.ToString());
         }
 
         /* ------------------------------------------------------------

@@ -1,0 +1,27 @@
+using Microsoft.Win32;
+using Xunit;
+
+namespace Cube.Services.App.Fx.Browser.Tests
+{
+    public class SettingsTests : SettingsTestBase
+    {
+        private object RunEntry()
+        {
+            using (var k = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run")) return k?.GetValue(Product);
+        }
+
+        [Fact]
+        public void Startup_UpdateRegistersAndRemovesRunEntry()
+        {
+            var settings = Folder();
+            settings.Load();
+
+            new SettingsViewModel(settings) { Startup = true }.Update();
+            Assert.Equal(settings.Startup.Command, RunEntry());
+            Assert.EndsWith("cyvobex.exe\"", (string)RunEntry());
+
+            new SettingsViewModel(settings) { Startup = false }.Update();
+            Assert.Null(RunEntry());
+        }
+    }
+}
