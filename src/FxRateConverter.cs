@@ -103,8 +103,19 @@ namespace Cube.Services.App.Fx.Browser
         public static Uri GetLink(this FxRate src)
         {
             var top = new Uri(ConfigurationManager.AppSettings["FxSiteUri"]);
-            return src == null ? top : new Uri(top, $"{src.BaseCurrency}{src.QuoteCurrency}".ToLower());
+            return src == null ? top : new Uri(top, src.GetKey());
         }
+
+        /* ------------------------------------------------------------
+         * GetKey
+         * ------------------------------------------------------------ */
+        /// <summary>
+        /// 通貨ペアを表すキー (usdjpy など) を取得します。null の場合は null です。
+        /// </summary>
+        /// 
+        /// ------------------------------------------------------------
+        public static string GetKey(this FxRate src) =>
+            src == null ? null : $"{src.BaseCurrency}{src.QuoteCurrency}".ToLower();
 
         /* ------------------------------------------------------------
          * ToImage

@@ -105,7 +105,7 @@ namespace Cube.Services.App.Fx.Browser
             {
                 var keys = Settings.Value.Currency.Value.Where(e => e.Value && _rates.ContainsKey(e.Key))
                                                         .Select(e => e.Key).ToList();
-                if (keys.Count > 0) Value = _rates[keys[(keys.IndexOf(GetKey(Value)) + 1) % keys.Count]];
+                if (keys.Count > 0) Value = _rates[keys[(keys.IndexOf(Value.GetKey()) + 1) % keys.Count]];
             }
             Schedule();
         }
@@ -134,8 +134,8 @@ namespace Cube.Services.App.Fx.Browser
         {
             lock (_lock)
             {
-                _rates = rates.ToDictionary(GetKey);
-                var key = GetKey(Value);
+                _rates = rates.ToDictionary(r => r.GetKey());
+                var key = Value.GetKey();
                 if (key != null && _rates.ContainsKey(key)) { Value = _rates[key]; return; }
             }
             Next();
@@ -150,17 +150,6 @@ namespace Cube.Services.App.Fx.Browser
         /// 
         /// ------------------------------------------------------------
         private void Schedule() => _timer.Change(Settings.Value.Interval * 1000, Timeout.Infinite);
-
-        /* ------------------------------------------------------------
-         * GetKey
-         * ------------------------------------------------------------ */
-        /// <summary>
-        /// 通貨ペアを表すキー (usdjpy など) を取得します。
-        /// </summary>
-        /// 
-        /// ------------------------------------------------------------
-        private static string GetKey(FxRate src) =>
-            src == null ? null : $"{src.BaseCurrency}{src.QuoteCurrency}".ToLower();
 
         private readonly object _lock = new object();
         private readonly Timer _timer;
