@@ -92,7 +92,7 @@ namespace Cube.Services.App.Fx.Browser {
         /// </value>
         /// 
         /// ------------------------------------------------------------
-        public IDictionary<string, bool> Value { get; }
+        public IDictionary<string, bool> Value { get; private set; }
 
         /// <summary>
         /// USD/JPY を使用するかどうかを取得または設定します。
@@ -422,6 +422,24 @@ namespace Cube.Services.App.Fx.Browser {
             // Lookup lower-cases the name, so "UsdJpy", "usdjpy" and "USDJPY" all hit the same
             // entry; an unknown name yields false instead of throwing.
             return GetProperty(name);
+        }
+
+        /* ---------------------------------------------------------------------
+         * OnDeserializing
+         * ------------------------------------------------------------------ */
+        /// <summary>
+        /// 逆シリアル化の前に、既定値を持つ辞書を用意します。
+        /// </summary>
+        /// 
+        /// <param name="context">ストリーミングコンテキスト</param>
+        /// 
+        /// ------------------------------------------------------------
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            // The data contract serializer does not run the constructor, so the dictionary and
+            // its defaults are taken from a newly constructed instance.
+            Value = new CurrencySettings().Value;
         }
 
         /* ---------------------------------------------------------------------

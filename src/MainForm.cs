@@ -411,6 +411,7 @@ namespace Cube.Services.App.Fx.Browser
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) components.Dispose();
+            if (disposing) { _tray?.Dispose(); _tips?.Dispose(); }
             base.Dispose(disposing);
         }
 

@@ -1,3 +1,5 @@
+using System.IO;
+using System.Runtime.Serialization;
 using Microsoft.Win32;
 using Xunit;
 
@@ -22,6 +24,25 @@ namespace Cube.Services.App.Fx.Browser.Tests
 
             new SettingsViewModel(settings) { Startup = false }.Update();
             Assert.Null(RunEntry());
+        }
+
+        [Fact]
+        public void Currency_ReadsBackThroughDataContractSerializer()
+        {
+            var src = new Settings();
+            src.Currency.EurJpy = false;
+            src.Currency.NzdJpy = true;
+
+            var serializer = new DataContractSerializer(typeof(Settings));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, src);
+                stream.Position = 0;
+                var dest = (Settings)serializer.ReadObject(stream);
+                Assert.True(dest.Currency.UsdJpy);
+                Assert.False(dest.Currency.EurJpy);
+                Assert.True(dest.Currency.NzdJpy);
+            }
         }
     }
 }

@@ -4,10 +4,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 
 namespace Cube
 {
     /// <summary>Base class that raises PropertyChanged when a property changes.</summary>
+    [DataContract]
     public class ObservableProperty : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
