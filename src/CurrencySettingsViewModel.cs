@@ -14,7 +14,7 @@ namespace Cube.Services.App.Fx.Browser
 	 * ------------------------------------------------------------------ */
     public class CurrencySettingsViewModel : ObservableProperty
     {
-        #region Contructors
+        #region Constructors
 
         /* ------------------------------------------------------------
 		 * CurrencySettingsViewModel
