@@ -32,9 +32,8 @@ namespace Cube.Services.App.Fx.Browser
             // The product name is lower-cased before it is handed to the monitor, so the monitor
             // always sees lower case whatever casing the folder uses.
             var product = settings.Product.ToLower();
-            var version = settings.Version;
 
-            Monitor = new UpdateMessageMonitor(product, version);
+            Monitor = new UpdateMessageMonitor(product, settings.Version);
             // The subscription captures this facade, so every message the monitor delivers goes
             // through WhenReceived for as long as the monitor lives.
             Monitor.Subscribe((_, msg) => WhenReceived(msg));
